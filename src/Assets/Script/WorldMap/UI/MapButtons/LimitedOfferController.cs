@@ -1,0 +1,7 @@
+namespace WorldMap
+{
+    public class LimitedOfferController : BasePopup
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace WorldMap
+{
+    public class PackageController : BasePopup
+    {
+        public void Close()
+        {
+
+        }
+    }
+}
