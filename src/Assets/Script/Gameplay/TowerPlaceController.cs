@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TowerPlaceController : MonoBehaviour
+{
+	public GameObject range;
+
+	public void DeactiveRange()
+	{
+		range.SetActive(false);
+	}
+}

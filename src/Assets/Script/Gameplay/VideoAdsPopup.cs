@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class VideoAdsPopup : BasePopup
+{
+	public void OnClickOK()
+	{
+		Hide();
+	}
+}
