@@ -181,7 +181,7 @@ public static class Scenes
 		thunder.firePoints = new[] { Make("thunderFire0", thunder, -1, 0).transform, Make("thunderFire1", thunder, 1, 0).transform, Make("thunderFire2", thunder, 0, 1).transform };
 		thunder.myBullet = Add<ElipseBullet>("discharge", thunder);
 		thunder.myBullet.width = 12;
-		thunder.myBullet.height = 8;
+		thunder.myBullet.height = 10;
 		thunder.optionSprite = new[] { Art("stopDischarge") };
 		thunder.activeOptionSprite = new[] { Art("startDischarge") };
 
@@ -202,7 +202,7 @@ public static class Scenes
 		zap.audioSource = zap.gameObject.AddComponent<AudioSource>();
 		zap.audioSource.clip = Sound("zap");
 
-		var positions = new[] { 3, 0, 0, 3, 13, 0, 30, 0 };
+		var positions = new[] { 3, 0, 0, 4, 13, 0, 30, 0 };
 		for (int i = 0; i < 4; i++)
 		{
 			var enemy = Add<EnemyController>("enemy" + i, null, positions[2 * i], positions[2 * i + 1]);

@@ -121,6 +121,7 @@ public class JobTests
 		Prefs("mission_15=0");
 		Open("click mission15");
 		Assert.True(UI.comingsoon.IsShow && UI.comingsoon.transform.position.y == 0);
+		Assert.True(Get<Button>("mission0").interactable);
 		Run("click comingSoonOk");
 		Assert.True(!UI.comingsoon.IsShow && UI.comingsoon.transform.position.y == 2000);
 	}
@@ -296,6 +297,7 @@ public class JobTests
 		Assert.Equal(30, Get<EnemyController>("enemy0").hp);
 		Run("wait 1");
 		Assert.Null(Find("enemy0"));
+		Assert.NotNull(Find("explosion1"));
 		Assert.Equal(100, Get<EnemyController>("enemy3").hp);
 	}
 
