@@ -63,9 +63,11 @@ public static class Program
 		Engine.Tick(Frame);
 	}
 
+	public static GameObject Find(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.name == name)?.gameObject;
+
 	static void Click(string name)
 	{
-		var target = UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.name == name)?.gameObject;
+		var target = Find(name);
 		var button = target?.GetComponent<Button>();
 		if (button && button.interactable)
 		{

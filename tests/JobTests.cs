@@ -45,7 +45,7 @@ public class JobTests
 		Run(lines);
 	}
 
-	static GameObject Find(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.name == name)?.gameObject;
+	static GameObject Find(string name) => Program.Find(name);
 
 	static T Get<T>(string name) => Find(name).GetComponent<T>();
 
