@@ -164,7 +164,9 @@ public class JobTests
 	public void UpgradeShowsBoughtLevelsAndSelectsAnItem()
 	{
 		Prefs("upgrade_0=1");
-		Open("click upgradeButton", "click item0_1");
+		Open("click upgradeButton", "wait 0.1");
+		Assert.Null(Get<Text>("upgradeDescription").text);
+		Run("click item0_1");
 		Assert.Equal("itemDone", Get<Image>("item0_0").sprite.name);
 		Assert.Equal("itemUnlock", Get<Image>("item0_1").sprite.name);
 		Assert.Equal("200", Get<Text>("cost0_1").text);

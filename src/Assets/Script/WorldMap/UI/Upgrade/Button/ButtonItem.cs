@@ -37,7 +37,6 @@ namespace WorldMap
 
         void Start()
         {
-            OnClick();
             GetComponent<Button>().onClick.AddListener(OnClick);
         }
 		
