@@ -93,7 +93,7 @@ public class ThunderTower : MainTower
 
         for (int j = 1; j < numOfStep-1; j++)
         {
-            var temp = dis.normalized *(float)j*unit;
+            var temp = dis.normalized *j*unit;
             temp = Quaternion.AngleAxis(Random.Range(-(30-j*4),30-j*4), Vector3.back)*temp;
 
             myLighting.SetVertexCount(j+1);

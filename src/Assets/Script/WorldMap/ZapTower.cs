@@ -92,7 +92,7 @@ public class ZapTower : LightingTower
 			for (int i = 1; i < numOfVertex-1; i++)
 			{
 
-				var temp = dis.normalized *(float)i*unit;
+				var temp = dis.normalized *i*unit;
 				temp = Quaternion.AngleAxis(Random.Range(-(30-i*4),30-i*4), Vector3.back)*temp;
 
 				myLighting.SetPosition(i, firePoint.position + temp);
