@@ -21,6 +21,7 @@ namespace UnityEngine
 
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 back => new Vector3(0, 0, -1);
+		public static Vector3 forward => new Vector3(0, 0, 1);
 		public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : zero;
 

@@ -5,7 +5,6 @@ public class ButtonEffect : MonoBehaviour
 {
     void FixedUpdate()
     {
-        var newRot = new Vector3(0, 0, 1);
-        transform.RotateAround(transform.position, newRot, 30 * Time.deltaTime);
+        transform.RotateAround(transform.position, Vector3.forward, 30 * Time.deltaTime);
     }
 }
