@@ -6,10 +6,10 @@ public class ComingSoonPopup : BasePopup
 
     void Start()
     {
-        ApplicationEvent.Popup.ShowComingSoon.AddListener(HandeShowPopup);
+        ApplicationEvent.Popup.ShowComingSoon.AddListener(HandleShowPopup);
     }
 
-    void HandeShowPopup()
+    void HandleShowPopup()
     {
         transform.position = Vector3.zero;
         IsShow = true;
