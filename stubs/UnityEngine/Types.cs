@@ -64,6 +64,8 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a)
 		{
 		}
+
+		public static Color white => new Color(1, 1, 1, 1);
 	}
 
 	public class Sprite : Object

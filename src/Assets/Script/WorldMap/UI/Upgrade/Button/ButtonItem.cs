@@ -72,12 +72,12 @@ namespace WorldMap
             if (state == ButtonItemState.Unlock)
             {
                 image.sprite = spriteUnlock;
-                image.color = new Color(1, 1, 1, 1);
+                image.color = Color.white;
             }
             else if (state ==ButtonItemState.Done)
             {
                 image.sprite = spriteDone;
-                image.color = new Color(1, 1, 1, 1);
+                image.color = Color.white;
                 image.SetNativeSize();
             }
         }
