@@ -74,7 +74,7 @@ public static class Scenes
 		var director = Add<Director>("director");
 		director.t = director.gameObject.AddComponent<TrailRenderer>();
 		director.myPath = director.gameObject.AddComponent<DOTweenPath>();
-		director.myPath.waypoints.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(200, 100, 0), new Vector3(400, 0, 0) });
+		director.myPath.waypoints.AddRange(new[] { Vector3.zero, new Vector3(200, 100, 0), new Vector3(400, 0, 0) });
 		director.myPath.duration = 4;
 		director.myPath.onComplete.AddListener(director.OnComplete);
 
